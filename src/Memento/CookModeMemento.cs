@@ -1,0 +1,10 @@
+using System;
+
+namespace ChefCommPlus.Memento
+{
+    public class CookModeMemento
+    {
+        public String Type { get; set; }
+        public int PercentPower { get; set; }
+    }
+}
