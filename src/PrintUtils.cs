@@ -83,8 +83,7 @@ namespace ChefCommPlus.Utilities
             {
                 sw.Write("    Event[{0}]: ", i++);
                 sw.Write("%Time={0} ", ev.PercentTime);
-                CookModeMemento[] cookModes = ev.CookModesArray;
-                foreach (CookModeMemento mode in cookModes)
+                foreach (CookModeMemento mode in ev.CookModesArray)
                 {
                     sw.Write("%{0}={1} ", mode.Type, mode.PercentPower);
                 }
@@ -102,8 +101,7 @@ namespace ChefCommPlus.Utilities
             {
                 sw.Write("    Event[{0}]: ", i++);
                 sw.Write("%Time={0} ", ev.PercentTime);
-                CookModeMemento[] cookModes = ev.CookModesArray;
-                foreach (CookModeMemento mode in cookModes)
+                foreach (CookModeMemento mode in ev.CookModesArray)
                 {
                     sw.Write("%{0}={1} ", mode.Type, mode.PercentPower);
                 }
@@ -215,8 +213,7 @@ namespace ChefCommPlus.Utilities
                         {
                             sw.Write("           Event: |{0}|", i++);
                             sw.Write(" %Time: |{0}|", ev.PercentTime);
-                            CookModeMemento[] cookModes = ev.CookModesArray;
-                            foreach (CookModeMemento mode in cookModes) sw.Write(" %{0}: |{1}|", mode.Type, mode.PercentPower);
+                            foreach (CookModeMemento mode in ev.CookModesArray) sw.Write(" %{0}: |{1}|", mode.Type, mode.PercentPower);
                             sw.WriteLine();
                         }
                     }
@@ -314,8 +311,7 @@ namespace ChefCommPlus.Utilities
             {
                 sw.Write("{0}   Event: |{1}|", pad, i++);
                 sw.Write(" %Time: |{0}|", ev.PercentTime);
-                CookModeMemento[] cookModes = ev.CookModesArray;
-                foreach (CookModeMemento mode in cookModes) sw.Write(" %{0}: |{1}|", mode.Type, mode.PercentPower);
+                foreach (CookModeMemento mode in ev.CookModesArray) sw.Write(" %{0}: |{1}|", mode.Type, mode.PercentPower);
                 sw.WriteLine();
             }
         }
