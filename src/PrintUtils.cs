@@ -172,9 +172,8 @@ namespace ChefCommPlus.Utilities
                                 myMenu.IRIdleTemp.Fahrenheit, myMenu.IRIdleTemp.Celsius);
                 }
 
-                IList<ItemMemento> items = myMenu.Items;
                 int idx = 1;
-                foreach (ItemMemento im in items)
+                foreach (ItemMemento im in myMenu.Items)
                 {
                     sw.Write("   Group[{0}]: name=|{1}|  displayNames=", idx++, im.Name);
                     foreach (String item in im.DisplayNames)
@@ -183,9 +182,8 @@ namespace ChefCommPlus.Utilities
                     }
                     sw.WriteLine("");
 
-                    ItemMemento[] itemArray = im.ItemArray;
                     int idx2 = 1;
-                    foreach (ItemMemento im2 in itemArray)
+                    foreach (ItemMemento im2 in im.ItemArray)
                     {
                         sw.Write("      Recipe[{0}]: name=|{1}|  displayNames=", idx2++, im2.Name);
                         foreach (String item in im2.DisplayNames)
@@ -207,9 +205,8 @@ namespace ChefCommPlus.Utilities
                         int seconds = im2.Recipe.CookTime % 60;
                         sw.WriteLine("         CookTime: |{0}:{1}|", minutes, seconds);
 
-                        EventMemento[] events = im2.Recipe.EventArray;
                         int i = 1;
-                        foreach (EventMemento ev in events)
+                        foreach (EventMemento ev in im2.Recipe.EventArray)
                         {
                             sw.Write("           Event: |{0}|", i++);
                             sw.Write(" %Time: |{0}|", ev.PercentTime);
@@ -242,9 +239,8 @@ namespace ChefCommPlus.Utilities
                                 myMenu.IRIdleTemp.Fahrenheit, myMenu.IRIdleTemp.Celsius);
                 }
 
-                IList<ItemMemento> items = myMenu.Items;
                 int idx = 1;
-                foreach (ItemMemento im in items)
+                foreach (ItemMemento im in myMenu.Items)
                 {
                     // Groups start at level 1. Nested items go one level deeper through recursion.
                     PrintItemMemento(im, 1, idx++, sw);
@@ -305,9 +301,8 @@ namespace ChefCommPlus.Utilities
 
             if (recipe.OscRackOn) sw.WriteLine("{0}OSC Rack: ON", pad);
 
-            EventMemento[] events = recipe.EventArray;
             int i = 1;
-            foreach (EventMemento ev in events)
+            foreach (EventMemento ev in recipe.EventArray)
             {
                 sw.Write("{0}   Event: |{1}|", pad, i++);
                 sw.Write(" %Time: |{0}|", ev.PercentTime);
