@@ -148,9 +148,7 @@ namespace ChefCommPlus.Utilities
         {
             // This line is outside any try block, so a null revision or OvenModel throws to the
             // caller before anything is written.
-            String ovenModel = revision.OvenModel.OvenModelID;
-
-            sw.WriteLine("   OvenRevision: |{0}|  OvenModel: |{1}|", revision.RevisionID, ovenModel);
+            sw.WriteLine("   OvenRevision: |{0}|  OvenModel: |{1}|", revision.RevisionID, revision.OvenModel.OvenModelID);
             PrintMenuMemento(myMenu, sw);
         }
 
